@@ -1,0 +1,19 @@
+using Pegasus.DataStorage.SharedObjects_S;
+
+namespace Pegasus.Backend.Core.DataObjects
+{
+    [System.Serializable]
+    public class KineticsMethod : BaseMethod<KineticsMethodParametersInfo>
+    {
+        public KineticsMethod() : base()
+        {
+        }
+    }
+
+    public class KineticsMethodMapping : BaseMethodMapping<KineticsMethod, KineticsMethodParametersInfo>
+    {
+        public KineticsMethodMapping() : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Pegasus.Backend.Core.DataObjects
+{
+    public interface IEntity
+    {
+        Guid Id { get; set; }
+    }
+}

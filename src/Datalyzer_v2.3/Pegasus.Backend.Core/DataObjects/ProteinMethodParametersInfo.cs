@@ -1,0 +1,17 @@
+namespace Pegasus.Backend.Core.DataObjects
+{
+    public class ProteinMethodParametersInfo
+    {
+        public string Name { get; set; }
+
+        public string ProteinSubType { get; set; }
+
+        public double? ExtCoeff { get; set; }
+
+        public double? MolWeight { get; set; }
+
+        public double? ExtCoeff1000 { get; set; }
+
+        public string Description { get; set; }
+    }
+}

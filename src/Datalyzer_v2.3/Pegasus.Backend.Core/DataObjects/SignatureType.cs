@@ -1,0 +1,10 @@
+namespace Pegasus.Backend.Core.DataObjects
+{
+    public enum SignatureType
+    {
+        CustomMethod = 0,
+        ProteinMethod,
+        Experiment,
+        DyeMethod
+    }
+}

@@ -1,0 +1,6 @@
+namespace Pegasus.Backend.Core.DataObjects
+{
+    public class ColorimetricsStandardDataMethodMapping : BaseMethodMapping<ColorimetricsStandardDataMethod, ColorimetricsStandardData>
+    {
+    }
+}

@@ -1,0 +1,58 @@
+using NHibernate.Mapping.ByCode;
+using NHibernate.Mapping.ByCode.Conformist;
+
+
+namespace Pegasus.Backend.Core.DataObjects
+{
+    public class DyeMapping : ClassMapping<Dye>
+    {
+        public DyeMapping()
+        {
+            Id(p => p.Id, map =>
+            {
+                map.Column("Id");
+                map.Generator(Generators.Assigned);
+            });
+            Property(p => p.Name, map =>
+            {
+                map.Column("Name");
+            });
+            Property(p => p.Coefficient, map =>
+            {
+                map.Column("Coefficient");
+            });
+            Property(p => p.WaveLength, map =>
+            {
+                map.Column("WaveLength");
+            });
+            Property(p => p.Unit, map =>
+            {
+                map.Column("Unit");
+            });
+            Property(p => p.Correction260, map =>
+            {
+                map.Column("Correction260");
+            });
+            Property(p => p.Correction280, map =>
+            {
+                map.Column("Correction280");
+            });
+            Property(p => p.IsLocked, map =>
+            {
+                map.Column("IsLocked");
+            });
+            Property(p => p.IsActive, map =>
+            {
+                map.Column("IsActive");
+            });
+            Property(p => p.IsDefault, map =>
+            {
+                map.Column("IsDefault");
+            });
+            Property(p => p.Sequence, map =>
+            {
+                map.Column("Sequence");
+            });
+        }
+    }
+}
