@@ -1,0 +1,6 @@
+namespace DataStorage.SharedObjects
+{
+    public class ChemometricMethodParametersInfo
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Pegasus.DataStorage.SharedObjects_S
+{
+    public class KineticsMethodParametersInfo
+    {
+    }
+}

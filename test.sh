@@ -1,0 +1,16 @@
+#!/usr/bin/env bash
+# Installs PostgreSQL when it is missing, starts it, creates the test database, then builds and runs the tests.
+set -euo pipefail
+cd "$(dirname "$0")"
+
+if ! command -v pg_ctlcluster >/dev/null; then
+    apt-get update
+    DEBIAN_FRONTEND=noninteractive apt-get install -y postgresql
+fi
+version=$(ls /usr/lib/postgresql | sort -V | tail -n 1)
+pg_lsclusters -h | grep -q "^$version main" || pg_createcluster "$version" main
+pg_ctlcluster "$version" main status >/dev/null || pg_ctlcluster "$version" main start
+su postgres -c "psql -qc \"ALTER USER postgres PASSWORD 'postgres'\""
+su postgres -c "psql -tAc \"SELECT 1 FROM pg_database WHERE datname = 'pegasus'\"" | grep -q 1 || su postgres -c "createdb pegasus"
+
+dotnet test tests
