@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using DataStorage.SharedObjects;
+using Newtonsoft.Json;
 using NHibernate;
 using Pegasus.Backend.Core.DataObjects.Example;
 using Pegasus.DataStorage.SharedObjects_S;
@@ -33,10 +35,29 @@ namespace Pegasus.Backend.Core.DataObjects.Tests
         private static T SaveAndLoad<T>(T entity) where T : IEntity
         {
             Save(entity);
+            return Load<T>(entity.Id);
+        }
+
+        private static T Load<T>(Guid id) where T : IEntity
+        {
             using (var session = Factory.OpenSession())
             {
-                return session.Get<T>(entity.Id);
+                return session.Get<T>(id);
             }
+        }
+
+        /// <summary>
+        /// Loads the saved entity, changes it and commits, then reads it back in a new session.
+        /// </summary>
+        private static T Change<T>(T entity, Action<T> change) where T : IEntity
+        {
+            using (var session = Factory.OpenSession())
+            using (var transaction = session.BeginTransaction())
+            {
+                change(session.Get<T>(entity.Id));
+                transaction.Commit();
+            }
+            return Load<T>(entity.Id);
         }
 
         [Fact]
@@ -66,6 +87,25 @@ namespace Pegasus.Backend.Core.DataObjects.Tests
                 Assert.Equal(new[] { "S1", "S2" }, loaded.Measurements.Select(m => m.SampleName).OrderBy(n => n));
                 Assert.All(loaded.Tags, tag => Assert.Equal(experiment.Id, Assert.Single(tag.Experiments).Id));
             }
+
+            // deleting an experiment keeps the tags that another experiment shares
+            var shared = new Tag { Name = "shared" };
+            var kept = new Experiment { Id = Guid.NewGuid(), Tags = new List<Tag> { shared } };
+            var deleted = new Experiment { Id = Guid.NewGuid(), Tags = new List<Tag> { shared } };
+            Save(kept, deleted);
+
+            using (var session = Factory.OpenSession())
+            using (var transaction = session.BeginTransaction())
+            {
+                session.Delete(session.Get<Experiment>(deleted.Id));
+                transaction.Commit();
+            }
+
+            using (var session = Factory.OpenSession())
+            {
+                Assert.Null(session.Get<Experiment>(deleted.Id));
+                Assert.Equal("shared", Assert.Single(session.Get<Experiment>(kept.Id).Tags).Name);
+            }
         }
 
         [Fact]
@@ -88,6 +128,13 @@ namespace Pegasus.Backend.Core.DataObjects.Tests
 
             Assert.Equivalent(measurement, loaded, strict: true);
             Assert.Equal(measurement.BlobDictionary, loaded.BlobDictionary);
+            Assert.Equal(7, Change(measurement, saved => saved.BlobDictionary["Replicates"] = 7).BlobDictionary["Replicates"]);
+
+            // a stored blob naming a type off the allowed list is not read
+            var stored = Encoding.UTF8.GetBytes(
+                "[\"System.Collections.Generic.Dictionary`2[[System.String],[System.Object]]\",{\"Firmware\":[\"System.Version\",\"1.2\"]}]");
+
+            Assert.Throws<JsonSerializationException>(() => new Measurement { Blob = stored }.BlobDictionary);
         }
 
         [Fact]
@@ -98,7 +145,8 @@ namespace Pegasus.Backend.Core.DataObjects.Tests
             var loaded = SaveAndLoad(setting);
 
             Assert.Equal(("Units", "mg/ml"), (loaded.Name, loaded.Value));
-            Assert.Equal(setting.BlobDictionary, new Setting { Blob = setting.Blob }.BlobDictionary);
+            Assert.Equal(setting.BlobDictionary, loaded.BlobDictionary);
+            Assert.Equal(4, Change(setting, saved => saved.BlobDictionary["Decimals"] = 4).BlobDictionary["Decimals"]);
         }
 
         [Fact]
@@ -130,6 +178,7 @@ namespace Pegasus.Backend.Core.DataObjects.Tests
 
             Assert.Equal(protein, loadedProtein);
             Assert.Equivalent(protein, loadedProtein, strict: true);
+            Assert.Equal("HSA", Change(protein, saved => saved.Method.Name = "HSA").Method.Name);
             Assert.Equivalent(colorimetrics, SaveAndLoad(colorimetrics), strict: true);
             Assert.Equivalent(custom, SaveAndLoad(custom), strict: true);
             Assert.Equivalent(chemometric, SaveAndLoad(chemometric), strict: true);

@@ -1,3 +1,4 @@
+using NHibernate.Mapping.ByCode;
 using NHibernate.Mapping.ByCode.Conformist;
 
 namespace Pegasus.Backend.Core.DataObjects
@@ -59,7 +60,7 @@ namespace Pegasus.Backend.Core.DataObjects
             Bag(x => x.Tags, collectionMapping =>
             {
                 collectionMapping.Table("ExperimentTags");
-                collectionMapping.Cascade(NHibernate.Mapping.ByCode.Cascade.All);
+                collectionMapping.Cascade(NHibernate.Mapping.ByCode.Cascade.All.Exclude(NHibernate.Mapping.ByCode.Cascade.Remove));
                 collectionMapping.Key(k => k.Column("ExperimentId"));
             },
             map => map.ManyToMany(p => p.Column("TagId")));

@@ -29,7 +29,7 @@ namespace Pegasus.Backend.Core.DataObjects
         {
             get
             {
-                if (_blotDictionary != null && _blobData == null)
+                if (_blotDictionary != null)
                 {
                     _blobData = _blotDictionary.SerializeToBytes();
                 }

@@ -29,7 +29,7 @@ namespace Pegasus.Backend.Core.DataObjects
         {
             get
             {
-                if(_methodObject != null && _methodData == null)
+                if(_methodObject != null)
                 {
                     _methodData = _methodObject.SerializeToBytes();
                 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -10,6 +11,7 @@ namespace Pegasus.Common.Utilities
     /// <summary>
     /// Converts values to and from bytes as JSON. A value held as an object (the value itself and the values
     /// of a Dictionary&lt;string, object&gt;) is written beside its type name, so it reads back as the same type.
+    /// Only the allowed types are read back: simple values, arrays, lists and dictionaries of them, and this library's types.
     /// </summary>
     public static class SerializationExtensions
     {
@@ -17,6 +19,12 @@ namespace Pegasus.Common.Utilities
         {
             ContractResolver = new TypedValueResolver()
         });
+
+        private static readonly Type[] AllowedTypes =
+        {
+            typeof(object), typeof(string), typeof(decimal), typeof(Guid), typeof(DateTime), typeof(DateTimeOffset),
+            typeof(TimeSpan), typeof(List<>), typeof(Dictionary<,>)
+        };
 
         public static byte[] SerializeToBytes(this object value)
         {
@@ -40,7 +48,25 @@ namespace Pegasus.Common.Utilities
 
         private static object FromTypedToken(JArray token)
         {
-            return token[1].ToObject(Type.GetType((string)token[0], true), Serializer);
+            var type = Type.GetType((string)token[0], true);
+            if (!IsAllowed(type))
+            {
+                throw new JsonSerializationException($"Type {type} is not allowed in stored data.");
+            }
+            return token[1].ToObject(type, Serializer);
+        }
+
+        private static bool IsAllowed(Type type)
+        {
+            if (type.IsArray)
+            {
+                return IsAllowed(type.GetElementType());
+            }
+            if (type.IsGenericType)
+            {
+                return AllowedTypes.Contains(type.GetGenericTypeDefinition()) && type.GetGenericArguments().All(IsAllowed);
+            }
+            return type.IsPrimitive || type.IsEnum || AllowedTypes.Contains(type) || type.Assembly == typeof(SerializationExtensions).Assembly;
         }
 
         private class TypedValueResolver : DefaultContractResolver

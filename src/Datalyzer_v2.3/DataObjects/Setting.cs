@@ -18,8 +18,8 @@ namespace Pegasus.Backend.Core.DataObjects
         {
             get
             {
-                //if dictionary is null or blob data is not null - return blob data
-                if (_blotDictionary == null || _blobData != null) return _blobData;
+                //if dictionary is null - return blob data
+                if (_blotDictionary == null) return _blobData;
 
                 //serialize dictionary to blob
                 _blobData = _blotDictionary.SerializeToBytes();

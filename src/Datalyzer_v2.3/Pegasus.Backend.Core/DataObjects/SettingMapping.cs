@@ -16,6 +16,7 @@ namespace Pegasus.Backend.Core.DataObjects
 
             Property(p => p.Name, map => { map.Column("Name"); });
             Property(p => p.Value, map => { map.Column("Value"); });
+            Property(p => p.Blob, map => { map.Column("Blob"); });
  
         }
     }
