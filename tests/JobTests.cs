@@ -6,7 +6,7 @@ using DataStorage.SharedObjects;
 using Newtonsoft.Json;
 using NHibernate;
 using Pegasus.Backend.Core.DataObjects.Example;
-using Pegasus.DataStorage.SharedObjects_S;
+using Pegasus.DataStorage.SharedObjects;
 using Xunit;
 
 namespace Pegasus.Backend.Core.DataObjects.Tests

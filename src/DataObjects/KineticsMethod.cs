@@ -1,4 +1,4 @@
-using Pegasus.DataStorage.SharedObjects_S;
+using Pegasus.DataStorage.SharedObjects;
 
 namespace Pegasus.Backend.Core.DataObjects
 {

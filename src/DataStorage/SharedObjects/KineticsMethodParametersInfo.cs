@@ -1,4 +1,4 @@
-namespace Pegasus.DataStorage.SharedObjects_S
+namespace Pegasus.DataStorage.SharedObjects
 {
     public class KineticsMethodParametersInfo
     {
