@@ -29,9 +29,9 @@ namespace Pegasus.Backend.Core.DataObjects
         {
             get
             {
-                if (_blotDictionary != null)
+                if (_blobDictionary != null)
                 {
-                    _blobData = _blotDictionary.SerializeToBytes();
+                    _blobData = _blobDictionary.SerializeToBytes();
                 }
 
                 return _blobData;
@@ -44,25 +44,25 @@ namespace Pegasus.Backend.Core.DataObjects
                 }
 
                 _blobData = (byte[])value.Clone();
-                _blotDictionary = null;
+                _blobDictionary = null;
             }
         }
 
-        private Dictionary<string, object> _blotDictionary;
+        private Dictionary<string, object> _blobDictionary;
         public virtual Dictionary<string, object> BlobDictionary
         {
             get
             {
-                if (_blotDictionary == null && _blobData != null)
+                if (_blobDictionary == null && _blobData != null)
                 {
-                    _blotDictionary = _blobData.DeserializeDictionaryFromBytes();
+                    _blobDictionary = _blobData.DeserializeDictionaryFromBytes();
                 }
 
-                return _blotDictionary;
+                return _blobDictionary;
             }
             set
             {
-                _blotDictionary = value;
+                _blobDictionary = value;
                 _blobData = null;
             }
         }

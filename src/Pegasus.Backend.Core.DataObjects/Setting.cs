@@ -6,7 +6,7 @@ namespace Pegasus.Backend.Core.DataObjects
     public class Setting: IEntity
     {
         private byte[] _blobData;
-        private Dictionary<string, object> _blotDictionary;
+        private Dictionary<string, object> _blobDictionary;
 
         public virtual System.Guid Id { get; set; }
 
@@ -19,10 +19,10 @@ namespace Pegasus.Backend.Core.DataObjects
             get
             {
                 //if dictionary is null - return blob data
-                if (_blotDictionary == null) return _blobData;
+                if (_blobDictionary == null) return _blobData;
 
                 //serialize dictionary to blob
-                _blobData = _blotDictionary.SerializeToBytes();
+                _blobData = _blobDictionary.SerializeToBytes();
                 return _blobData;
             }
             set
@@ -30,7 +30,7 @@ namespace Pegasus.Backend.Core.DataObjects
                 if (value == null) return;
 
                 _blobData = (byte [])value.Clone();
-                _blotDictionary = null;
+                _blobDictionary = null;
             }
         }
 
@@ -39,15 +39,15 @@ namespace Pegasus.Backend.Core.DataObjects
             get
             {
                 //if dictionary is not null or blob data is null - return it
-                if (_blotDictionary != null || _blobData == null) return _blotDictionary;
+                if (_blobDictionary != null || _blobData == null) return _blobDictionary;
 
                 //deserialize dictionary from blob
-                _blotDictionary = _blobData.DeserializeDictionaryFromBytes();
-                return _blotDictionary;
+                _blobDictionary = _blobData.DeserializeDictionaryFromBytes();
+                return _blobDictionary;
             }
             set
             {
-                _blotDictionary = value;
+                _blobDictionary = value;
                 _blobData = null;
             }
         }       
