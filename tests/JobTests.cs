@@ -12,7 +12,7 @@ using Xunit;
 namespace Pegasus.Backend.Core.DataObjects.Tests
 {
     /// <summary>
-    /// One test a job of shared/jobs.md: saved in one session, read back in a new one.
+    /// One test a job: saved in one session, read back in a new one.
     /// </summary>
     public class JobTests
     {
